@@ -1,6 +1,7 @@
 using Common.CineData.CollectionFactory;
 using Common.Data.CollectionFactory;
 using Common.Data.CollectionFactory.Questions;
+using MongoDB.Driver;
 
 namespace Common.CineData
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Common.CineData;
 using Common.SharedObject;
 using Common.SharedObject.Conversation;
-using Common.SharedObject.ElementDistantableNs;
 
 namespace Common.Suggestion.Movies
 {

@@ -2,30 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.CineData;
 using Common.SharedObject.Conversation;
-using Common.SharedObject.ElementDistantableNs;
 
 namespace Common.Suggestion.Movies
 {
-    /// <summary>
-    /// Ordered plan of (tag degree, movie count) steps.
-    /// </summary>
-    public interface IRouteCycleModels
-    {
-        void Add(int degree, int moviesCount);
-
-        bool HasElements();
-
-        bool HasDegree(int tagDegree);
-
-        bool IsMaxDegree(int tagDegree);
-
-        int Count();
-
-        List<RouteCycleModel> GetElements();
-
-        bool IsAfterMaxDegree(int degree);
-    }
-
     public class RouteCycleModel
     {
         public int TagDegree { get; set; }
