@@ -1,0 +1,9 @@
+namespace Common.SharedObject
+{
+    /// <summary>
+    /// An item read from an RSS feed.
+    /// </summary>
+    public interface IRssParserModel
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.PersonBases
+{
+    [DataContract]
+    [Serializable]
+    public class Director : PersonBase
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.Persons
+{
+    [DataContract]
+    [Serializable]
+    public class Person : CommonEntity
+    {
+    }
+}
