@@ -53,8 +53,8 @@ namespace Common.CineData.CollectionFactory
         }
 
         /// <summary>
-        /// Returns null when no series has that name. The same holds for producers, directors and
-        /// creators.
+        /// Returns null when no series has that name. The same holds for producers, directors,
+        /// creators and writers.
         /// </summary>
         public List<Actor> GetActors(string seriesName)
         {
@@ -82,7 +82,7 @@ namespace Common.CineData.CollectionFactory
 
         public List<Writer> GetWriters(string entity)
         {
-            return null;
+            return GetSeriesByName(entity)?.Writers;
         }
 
         public IEnumerable<Series> GetSeriesWithMultiWordsName()
