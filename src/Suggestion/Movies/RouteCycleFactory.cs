@@ -33,12 +33,12 @@ namespace Common.Suggestion.Movies
         }
 
         /// <summary>
-        /// Max over booleans is true when any element has this degree. It throws on an empty list,
-        /// so callers check HasElements first.
+        /// True when this degree is the highest in the plan. It throws on an empty list, so callers
+        /// check HasElements first.
         /// </summary>
         public bool IsMaxDegree(int tagDegree)
         {
-            return this.Max(a => a.TagDegree == tagDegree);
+            return this.Max(a => a.TagDegree) == tagDegree;
         }
 
         /// <summary>
