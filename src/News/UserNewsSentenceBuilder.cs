@@ -36,7 +36,7 @@ namespace Common.News
         protected virtual void SetTextIntro()
         {
             if (Text.Contains("parle de "))
-                TextIntro = " parle aussi";
+                TextIntro = " parle aussi de";
             else if (Text.Contains("parle aussi de "))
                 TextIntro = "parle également de";
             else TextIntro= "parle de";
