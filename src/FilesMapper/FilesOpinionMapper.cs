@@ -1,5 +1,6 @@
 using Common.SharedObject.Critics;
 using Evrifen.Service.Utilities;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -14,7 +15,10 @@ namespace Common.FilesMapper
         public List<string> JustGoodOpinionExpressions { get; private set; }
         public List<string> BadOpinionExpressions { get; private set; }
 
-        const string Directory = @"D:\CineBotData\Critics\";
+        /// <summary>
+        /// The setting CINEBOT_CRITICS_DIR names the folder of the three files.
+        /// </summary>
+        static readonly string Directory = Environment.GetEnvironmentVariable("CINEBOT_CRITICS_DIR") ?? @"D:\CineBotData\Critics\";
 
         private FilesOpinionMapper()
         {
@@ -47,10 +51,9 @@ namespace Common.FilesMapper
         /// </summary>
         public MovieOpinionEnum GetOpinion(string sentence)
         {
-            // The sentence is passed as the regex pattern and the expression as the input text.
-            if (ExcellentOpinionExpressions.Select(a=>a.ToLower()).Any(b => Regex.IsMatch(b.Split(new []{"//"},System.StringSplitOptions.None)[0].Trim(),sentence.ToLower()))) return MovieOpinionEnum.Excellent;
-            if (JustGoodOpinionExpressions.Select(a=>a.ToLower()).Any(b => Regex.IsMatch(b.Split(new []{"//"},System.StringSplitOptions.None)[0].Trim(),sentence.ToLower()))) return MovieOpinionEnum.JustGood;
-            if (BadOpinionExpressions.Select(a=>a.ToLower()).Any(b => Regex.IsMatch(b.Split(new []{"//"},System.StringSplitOptions.None)[0].Trim(),sentence.ToLower()))) return MovieOpinionEnum.Bad;
+            if (ExcellentOpinionExpressions.Select(a=>a.ToLower()).Any(b => Regex.IsMatch(sentence.ToLower(),b.Split(new []{"//"},System.StringSplitOptions.None)[0].Trim()))) return MovieOpinionEnum.Excellent;
+            if (JustGoodOpinionExpressions.Select(a=>a.ToLower()).Any(b => Regex.IsMatch(sentence.ToLower(),b.Split(new []{"//"},System.StringSplitOptions.None)[0].Trim()))) return MovieOpinionEnum.JustGood;
+            if (BadOpinionExpressions.Select(a=>a.ToLower()).Any(b => Regex.IsMatch(sentence.ToLower(),b.Split(new []{"//"},System.StringSplitOptions.None)[0].Trim()))) return MovieOpinionEnum.Bad;
             return MovieOpinionEnum.None;
         }
         private List<string> GetOpinionExpressions(string filename)
