@@ -19,6 +19,7 @@ for _ in $(seq 100); do
   sleep 0.1
 done
 
+export CINEBOT_CRITICS_DIR="$root/src/Files/Critics/"
 export SENDGRID_OUTBOX="${SENDGRID_OUTBOX:-$(mktemp -d)}"
 
 "$@"
