@@ -18,6 +18,16 @@ namespace Evrifen
 
         private readonly EmailService _emailService;
 
+        /// <summary>
+        /// Where the templates are: the settings CINEBOT_FILES_URL (welcome.html, invitation.html)
+        /// and CINEBOT_WELCOME_TEMPLATE.
+        /// </summary>
+        private static readonly string FilesUrl =
+            Environment.GetEnvironmentVariable("CINEBOT_FILES_URL") ?? "http://bot.example/Files/";
+        private static readonly string WelcomeTemplate =
+            Environment.GetEnvironmentVariable("CINEBOT_WELCOME_TEMPLATE") ??
+            @"\\files.example\Shared\Belnevan\Production\Reporting\html\welcometobelnevan.html";
+
         private EmailManager()
         {
             _emailService = new EmailService();
@@ -61,7 +71,7 @@ namespace Evrifen
             {
                 // Every {userid} occurrence in the downloaded template is replaced with the user's
                 // Id.
-                message.Body = client.DownloadString("http://bot.example/Files/welcome.html")
+                message.Body = client.DownloadString(FilesUrl + "welcome.html")
                                             .Replace("{userid}", user.Id);
             }
 
@@ -77,7 +87,7 @@ namespace Evrifen
             };
 
             // The username is HTML-encoded because the same body is later sent as the HTML part.
-            var text = System.IO.File.ReadAllText(@"\\files.example\Shared\Belnevan\Production\Reporting\html\welcometobelnevan.html")
+            var text = System.IO.File.ReadAllText(WelcomeTemplate)
                 .Replace("{username}", WebUtility.HtmlEncode(username));
 
             msg.Body = text;
@@ -99,7 +109,7 @@ namespace Evrifen
             using (var client = new WebClient())
             {
                 // Each inserted value is HTML-encoded because the body is sent as HTML.
-                message.Body = client.DownloadString("http://bot.example/Files/invitation.html")
+                message.Body = client.DownloadString(FilesUrl + "invitation.html")
                                    .Replace("{invite_username}", WebUtility.HtmlEncode(inviterName))
                                    .Replace("{invite_useremail}", WebUtility.HtmlEncode(user.Email.Email))
                                    .Replace("{username}", WebUtility.HtmlEncode(senderName));
