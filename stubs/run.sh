@@ -20,6 +20,8 @@ for _ in $(seq 100); do
 done
 
 export CINEBOT_CRITICS_DIR="$root/src/Files/Critics/"
+export CINEBOT_FILES_URL="file://$root/src/Files/"
+export CINEBOT_WELCOME_TEMPLATE="$root/src/Files/welcometobelnevan.html"
 export SENDGRID_OUTBOX="${SENDGRID_OUTBOX:-$(mktemp -d)}"
 
 "$@"
