@@ -13,8 +13,7 @@ export MONGO_STUB_USER='<username>' MONGO_STUB_PASSWORD='<password>'
 node "$root/stubs/mongo/server.js" &
 mongo=$!
 trap 'kill $mongo 2>/dev/null || true' EXIT
-for _ in $(seq 100); do
-  (exec 3<>/dev/tcp/127.0.0.1/27017) 2>/dev/null && break
+until (exec 3<>/dev/tcp/127.0.0.1/27017) 2>/dev/null; do
   kill -0 $mongo 2>/dev/null || { echo "the MongoDB stand-in did not start" >&2; exit 1; }
   sleep 0.1
 done
