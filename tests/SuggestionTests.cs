@@ -108,6 +108,25 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void TagsOfMoreThanFiveUninterestingMoviesAreDiscreditedUnlessLiked()
+        {
+            var cinemas = new List<Cinema> { Movie("last", "espace") };
+            var notInterested = new List<MovieLiked>();
+            foreach (var (tag, count) in new[] { ("gore", 6), ("lent", 5), ("casse", 6) })
+                for (var i = 0; i < count; i++)
+                {
+                    cinemas.Add(Movie($"{tag}{i}", tag));
+                    notInterested.Add(Liked($"{tag}{i}", ElementLikedMovieType.NotInterested));
+                }
+            notInterested.Add(Liked("last", ElementLikedMovieType.AlreadySeenAndLiked));
+            var factory = new TagsToDiscreditFactory(new MoviesToSuggestArgs(new MoviesRepository(cinemas), User(notInterested.ToArray())));
+
+            factory.Build();
+
+            Assert.Equal(new[] { "espace", "gore" }, factory.Tags);
+        }
+
+        [Fact]
         public void RoutePlanTakesThreeFromTheHighestDegreeAndOneFromTheNext()
         {
             var factory = new RouteCycleFactory(User(), 10);
