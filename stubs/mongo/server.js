@@ -13,7 +13,7 @@ const mingo = require('mingo');
 const OP_REPLY = 1, OP_QUERY = 2004, OP_MSG = 2013;
 const AUTH_DB = 'cinebot', USER = process.env.MONGO_STUB_USER, PASSWORD = process.env.MONGO_STUB_PASSWORD;
 const SALT = crypto.randomBytes(16), ITERATIONS = 10000;
-const OPEN_COMMANDS = new Set(['hello', 'isMaster', 'ismaster', 'buildInfo', 'buildinfo', 'ping',
+const OPEN_COMMANDS = new Set(['hello', 'isMaster', 'ismaster', 'buildInfo', 'ping',
     'saslStart', 'saslContinue', 'endSessions']);
 
 const databases = new Map();
