@@ -108,6 +108,24 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void UserWithNoTagsAtDegreesFiveToThreeGetsTheInputWithFavoriteActorsInjected()
+        {
+            var user = new UserConversations($"notags{Guid.NewGuid():N}", ProviderConversationType.MicrosoftEmulator);
+            user.TagsLikedForMovies.Elements.Add(new ElementLiked { Name = "casse", Degree = 2 });
+            user.Movies.Elements.Add(Liked("seen", ElementLikedMovieType.AlreadySeenAndLiked, Role(NoteOptionsChoiceType.Monumental, Favorite)));
+            MongoContext.Instance.UserConversationFactory.Add(user);
+            var cinemas = new[] { "seen", "m1", "m2", "m3", "m4", "m5", "m6" }.Select(a => Movie(a, "casse"))
+                .Append(Movie("actor1", actor: Favorite));
+
+            var factory = new MoviesToSuggestFactory(new MoviesToSuggestArgs(new MoviesRepository(cinemas), user));
+            factory.Build();
+
+            Assert.Equal(new[] { "m1", "m2", "m3", "m4", "actor1", "m6", "actor1" }, Links(factory.OutPutMovies));
+            Assert.Equal(new[] { "seen", "m1", "m2", "m3", "m4", "actor1", "m6", "actor1" },
+                MongoContext.Instance.MoviesToSuggest.GetMoviesToSuggest(user.Id).Items.Select(a => a.Link));
+        }
+
+        [Fact]
         public void TagsOfMoreThanFiveUninterestingMoviesAreDiscreditedUnlessLiked()
         {
             var cinemas = new List<Cinema> { Movie("last", "espace") };

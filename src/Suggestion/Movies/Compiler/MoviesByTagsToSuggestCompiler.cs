@@ -40,7 +40,9 @@ namespace Common.Suggestion.Movies.Compiler
                 });
             }
 
-            // Whatever input is left goes after the ranked picks.
+            // Whatever input is left goes after the ranked picks; with no route there are none.
+            if (OutPutMovies == null)
+                OutPutMovies = new MoviesRepository();
             OutPutMovies.Items.AddRange(Args.InputMovies.Items);
 
             return base.Compute();
