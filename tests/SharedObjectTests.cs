@@ -1,12 +1,33 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
 using Common.SharedObject;
+using Common.SharedObject.Conversation;
 using Xunit;
 
 namespace Common.Tests
 {
     public class SharedObjectTests
     {
+        private static T ContractRoundTrip<T>(T value)
+        {
+            var serializer = new DataContractSerializer(typeof(T));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, value);
+                stream.Position = 0;
+                return (T)serializer.ReadObject(stream);
+            }
+        }
+
+        [Fact]
+        public void LikedMovieTypeAndNoteChoiceGoThroughContractSerialization()
+        {
+            Assert.Equal(ElementLikedMovieType.AskForAdvice, ContractRoundTrip(ElementLikedMovieType.AskForAdvice));
+            Assert.Equal(NoteOptionsChoiceType.Mediocre, ContractRoundTrip(NoteOptionsChoiceType.Mediocre));
+        }
+
         [Fact]
         public void GenreIsDescribedByItsExactKey()
         {
