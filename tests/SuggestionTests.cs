@@ -79,13 +79,14 @@ namespace Common.Tests
             var factory = new MoviesToSuggestFactory(new MoviesToSuggestArgs(new MoviesRepository(Cinemas()), user));
             factory.Build();
 
-            // Plan (5,3),(5,3),(4,1): "espace" is the last movie's tag, so only "casse" drives degree 5
-            // and the "drame" category comes before the "amour" tag at degree 4; the rest follows,
-            // place 5 goes to the favourite actor's movie, and the user's own movies leave.
-            Assert.Equal(new[] { "casse1", "casse2", "casse3", "casse4", "espace1", "actor1", "amour1", "actor1" },
+            // Plan (5,3),(4,1),(3,1),(5,3),(4,1),...: "espace" is the last movie's tag, so only "casse"
+            // drives degree 5, the "drame" category comes before the "amour" tag at degree 4 and
+            // "guerre" picks "notint" at degree 3; the rest follows, place 5 goes to the favourite
+            // actor's movie, and the user's own movies leave.
+            Assert.Equal(new[] { "casse1", "casse2", "casse3", "espace1", "actor1", "amour1", "actor1" },
                 Links(factory.OutPutMovies));
             var stored = MongoContext.Instance.MoviesToSuggest.GetMoviesToSuggest(user.Id);
-            Assert.Equal(new[] { "casse1", "casse2", "casse3", "casse4", "espace1", "actor1", "proposed", "notint", "amour1", "actor1" },
+            Assert.Equal(new[] { "casse1", "casse2", "casse3", "espace1", "notint", "actor1", "amour1", "seen", "proposed", "actor1" },
                 stored.Items.Select(a => a.Link));
             Assert.False(stored.ToCompute());
 
@@ -150,8 +151,18 @@ namespace Common.Tests
             var factory = new RouteCycleFactory(User(), 10);
             factory.Build();
 
-            Assert.Equal(new[] { (5, 3), (5, 3), (4, 1), (5, 3) },
+            Assert.Equal(new[] { (5, 3), (4, 1), (3, 1), (5, 3), (4, 1), (5, 3), (4, 1) },
                 factory.RouteCycle.GetElements().Select(a => (a.TagDegree, a.MoviesCount)));
+        }
+
+        [Fact]
+        public void MovieMatchingLikedCategoryAndTagAtOneDegreeIsPickedOnce()
+        {
+            var builder = new MoviesSuggestorByDegreeBuilder(new MoviesRepository(new[] { Movie("both", "amour", "drame"), Movie("amour1", "amour") }),
+                User(), new string[0], 4, 3);
+            builder.Compute();
+
+            Assert.Equal(new[] { "both", "amour1" }, Links(builder.OutPutMovies));
         }
 
         [Fact]

@@ -47,11 +47,12 @@ namespace Common.Suggestion.Movies
 
             if (tagsLoved.Any())
             {
-                // Tag matches are appended to the category matches, so a movie matching both
-                // appears twice.
+                // Tag matches are appended to the category matches, leaving out those already
+                // listed.
                 if(_outPutMovies != null) 
                     _outPutMovies.Items.AddRange(_inputMovies.GetMoviesWithThisTags(
-                    tags => tagsLoved.Any(b => tags.Any(c => c == b))).Items);
+                    tags => tagsLoved.Any(b => tags.Any(c => c == b))).Items
+                        .Where(a => !_outPutMovies.Items.Any(b => b.Link == a.Link)).ToList());
                 else
                 {
                     _outPutMovies = _inputMovies.GetMoviesWithThisTags(

@@ -61,7 +61,7 @@ namespace Common.Suggestion.Movies
         public bool IsAfterMaxDegree(int degree)
         {
             var maxDegree = this.Max(a => a.TagDegree);
-            return degree < maxDegree && this.All(a => a.TagDegree != maxDegree && degree >= a.TagDegree);
+            return degree < maxDegree && this.All(a => a.TagDegree == maxDegree || degree >= a.TagDegree);
         }
     }
 
@@ -102,8 +102,8 @@ namespace Common.Suggestion.Movies
                 return;
 
             // Each pass adds a (first degree, 3) entry, so the count drops every pass and the loop
-            // ends. With {5,4,3} and 10 the plan is (5,3),(5,3),(4,1),(5,3). The count can
-            // overshoot: with 2 it becomes -1.
+            // ends. With {5,4,3} and 10 the plan is (5,3),(4,1),(3,1),(5,3),(4,1),(5,3),(4,1). The
+            // count can overshoot: with 2 it becomes -3.
             while (_moviesCount > 0)
             {
                 // Counts the entries added during this pass.
@@ -125,7 +125,7 @@ namespace Common.Suggestion.Movies
                     }
                 });
 
-                if (step%6 == 0)
+                if (step < _degrees.Count)
                 {
                     var notProcessedDegrees = _degrees.Where(degree =>
                                                         !RouteCycle.HasDegree(degree));
