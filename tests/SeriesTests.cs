@@ -33,8 +33,9 @@ namespace Common.Tests
 
             factory.Add(multiWords);
             factory.Add(oneWord);
+            factory.Add(new Series { Link = $"http://series.example/unnamed{Key}" });
 
-            Assert.Equal(count + 2, factory.GetSeriesCount());
+            Assert.Equal(count + 3, factory.GetSeriesCount());
             Assert.Equal(multiWords.Name, factory.GetSeriesByUrl(multiWords.Link).Name);
             Assert.Equal(multiWords.Link, factory.GetSeriesByName(multiWords.Name.ToUpper()).Link);
             Assert.Equal($"{oneWord.Link}/season-1", factory.GetSeasonByUrl($"{oneWord.Link}/season-1").Link);

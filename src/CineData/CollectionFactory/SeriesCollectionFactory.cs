@@ -87,8 +87,8 @@ namespace Common.CineData.CollectionFactory
 
         public IEnumerable<Series> GetSeriesWithMultiWordsName()
         {
-            // Splits on single spaces, so "Breaking Bad" counts and "Dexter" does not.
-            return GetItems().Where(a => a.Name.Split(' ').Count() > 1);
+            // Splits on single spaces, so "Breaking Bad" counts and "Dexter" and unnamed series do not.
+            return GetItems().Where(a => a.Name?.Split(' ').Count() > 1);
         }
 
         public Episode GetTestClass()
