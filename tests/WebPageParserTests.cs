@@ -51,6 +51,11 @@ namespace Common.Tests
             var rows = parser.Result.SelectNodes("//table[@id='films']//tr");
             Assert.Equal(new[] { "Dune|2021", "Alien|1979" },
                 rows.Select(row => string.Join("|", row.SelectNodes("td").Select(td => td.InnerText))));
+
+            // A page whose table never comes is still parsed once the wait gives up.
+            File.WriteAllText(page, "<html><body><p>Aucun film</p></body></html>");
+            parser.Parse();
+            Assert.Equal("Aucun film", parser.Result.SelectSingleNode("//p").InnerText);
         }
     }
 }

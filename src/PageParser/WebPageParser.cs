@@ -55,7 +55,7 @@ namespace Common.PageParser
             {
                 var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(by));  
             }
-            catch (NoSuchElementException ex)
+            catch (WebDriverTimeoutException ex)
             {
                 Console.WriteLine(ex.Message);
             }
