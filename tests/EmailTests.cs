@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Threading;
+using System.Threading.Tasks;
 using Common.SharedObject.Conversation;
 using Evrifen;
 using Xunit;
@@ -68,12 +69,12 @@ namespace Common.Tests
         }
 
         [Fact]
-        public void ActivationEmailLinksTheUsersId()
+        public async Task ActivationEmailLinksTheUsersId()
         {
             var user = User("Ana");
             user.Email.Email = $"activate{Key}@mail.example";
 
-            EmailManager.Instance.SendActivateEmailMessage(user);
+            await EmailManager.Instance.SendActivateEmailMessage(user);
 
             var message = Delivered($"activate{Key}@mail.example");
             Assert.Equal("Ana: Activer votre email\u200F", message.GetProperty("Subject").GetString());
@@ -81,9 +82,9 @@ namespace Common.Tests
         }
 
         [Fact]
-        public void InvitationNamesInviterAndInvitedEncoded()
+        public async Task InvitationNamesInviterAndInvitedEncoded()
         {
-            EmailManager.Instance.SendInviteEmailMessage(User("Tom <Cat>"), $"jerry{Key}@mail.example");
+            await EmailManager.Instance.SendInviteEmailMessage(User("Tom <Cat>"), $"jerry{Key}@mail.example");
 
             var message = Delivered($"jerry{Key}@mail.example");
             Assert.Equal($"jerry{Key}: Tom <Cat> vous invite à rejoindre Evrifen\u200F", message.GetProperty("Subject").GetString());

@@ -56,10 +56,10 @@ namespace Evrifen
         }
 
         /// <summary>
-        /// Declared async void, so callers get no task to await. The template download runs
-        /// synchronously, and only the send is awaited.
+        /// Callers await the returned task to see a failed download or send. The template download
+        /// runs synchronously, and only the send is awaited.
         /// </summary>
-        public async void SendActivateEmailMessage(Common.SharedObject.Conversation.UserConversations user)
+        public async Task SendActivateEmailMessage(Common.SharedObject.Conversation.UserConversations user)
         {
             IdentityMessage message = new IdentityMessage
             {
@@ -94,7 +94,7 @@ namespace Evrifen
             return msg;
         }
 
-        public async void SendInviteEmailMessage(Common.SharedObject.Conversation.UserConversations user, string email)
+        public async Task SendInviteEmailMessage(Common.SharedObject.Conversation.UserConversations user, string email)
         {
             IdentityMessage message = new IdentityMessage
             {
