@@ -34,10 +34,10 @@ namespace Evrifen
         /// </summary>
         protected override void SetTextIntro()
         {
-            if (Text.Contains(" évoque "))
-                TextIntro = " évoque aussi";
-            else if(Text.Contains(" évoque aussi"))
+            if (Text.Contains(" évoque aussi"))
                 TextIntro = " évoque également";
+            else if(Text.Contains(" évoque "))
+                TextIntro = " évoque aussi";
             else 
                 TextIntro = " évoque ";
         }

@@ -35,10 +35,10 @@ namespace Common.News
         /// </summary>
         protected virtual void SetTextIntro()
         {
-            if (Text.Contains("parle de "))
-                TextIntro = " parle aussi de";
-            else if (Text.Contains("parle aussi de "))
+            if (Text.Contains("parle aussi de "))
                 TextIntro = "parle également de";
+            else if (Text.Contains("parle de "))
+                TextIntro = " parle aussi de";
             else TextIntro= "parle de";
         }
     }
