@@ -52,7 +52,7 @@ namespace Common.Suggestion.Movies
                 if(_outPutMovies != null) 
                     _outPutMovies.Items.AddRange(_inputMovies.GetMoviesWithThisTags(
                     tags => tagsLoved.Any(b => tags.Any(c => c == b))).Items
-                        .Where(a => !_outPutMovies.Items.Any(b => b.Link == a.Link)).ToList());
+                        .Where(a => !_outPutMovies.HasMovie(a.Link)).ToList());
                 else
                 {
                     _outPutMovies = _inputMovies.GetMoviesWithThisTags(
