@@ -45,14 +45,14 @@ namespace Evrifen
 
         public void SendException(string email, string exception)
         {
-            var emailService = new IdentityMessage
+            var message = new IdentityMessage
             {
                 Destination = email,
                 Subject = "Exception",
                 Body = exception,
             };
 
-            _emailService.SendAsync(emailService);
+            _emailService.SendAsync(message);
         }
 
         /// <summary>

@@ -80,9 +80,9 @@ namespace Common.CineData.CollectionFactory
             return entity?.Creators;
         }
 
-        public List<Writer> GetWriters(string entity)
+        public List<Writer> GetWriters(string seriesName)
         {
-            return GetSeriesByName(entity)?.Writers;
+            return GetSeriesByName(seriesName)?.Writers;
         }
 
         public IEnumerable<Series> GetSeriesWithMultiWordsName()

@@ -19,9 +19,9 @@ namespace Common.Data.CollectionFactory
         /// </summary>
         public void Update(Commentator commentator)
         {
-            var update = Builders<Commentator>.Filter.Eq(s => s.Id, commentator.Id);
+            var filter = Builders<Commentator>.Filter.Eq(s => s.Id, commentator.Id);
 
-            Db.GetCollection<Commentator>(CollectionName).ReplaceOneAsync(update, commentator).Wait();
+            Db.GetCollection<Commentator>(CollectionName).ReplaceOneAsync(filter, commentator).Wait();
         }
 
         /// <summary>

@@ -10,9 +10,9 @@ namespace Common.Suggestion.Movies.Compiler
 
         public override MoviesToSuggestCompiler Compute()
         {
-            var tagsToDiscodreditFactory = new TagsToDiscreditFactory(Args);
+            var tagsToDiscreditFactory = new TagsToDiscreditFactory(Args);
 
-            tagsToDiscodreditFactory.Build();
+            tagsToDiscreditFactory.Build();
 
             var routeCycleFactory = new RouteCycleFactory(Args.User, Args.InputMovies.Items.Count());
             routeCycleFactory.Build();
@@ -23,7 +23,7 @@ namespace Common.Suggestion.Movies.Compiler
                 routeCycleFactory.RouteCycle.GetElements().ForEach(element =>
                 {
                     var moviesSuggestor = new MoviesSuggestorByDegreeBuilder(Args.InputMovies, Args.User,
-                        tagsToDiscodreditFactory.Tags, element.TagDegree, element.MoviesCount);
+                        tagsToDiscreditFactory.Tags, element.TagDegree, element.MoviesCount);
                     moviesSuggestor.Compute();
 
                     // The first element's result becomes the output list, and later ones add to
