@@ -24,8 +24,7 @@ namespace Common.CineData
             switch (_type)
             {
                 case ProviderConversationType.Facebook:
-                    var facebookHandler = new FacebookApiHandler();
-                    var profile = facebookHandler.GetFacebookProfile(_user.GetSenderId());
+                    var profile = new FacebookApiHandler().GetFacebookProfile(_user.GetSenderId());
                     // Builds "First Last" from the Facebook profile, overwriting any earlier name.
                     _user.Name = string.Format("{0} {1}", profile.FirstName, profile.LastName);
                     _user.Photo = profile.ProfilePic;

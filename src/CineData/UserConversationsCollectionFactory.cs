@@ -88,8 +88,7 @@ namespace Common.CineData
 
         private void CompleteInformations(UserConversations user, ProviderConversationType type)
         {
-            var completor = new UserConversationCompletor(user, type);
-            completor.Complete();
+            new UserConversationCompletor(user, type).Complete();
         }
 
         /// <summary>
@@ -134,8 +133,7 @@ namespace Common.CineData
         {
             // Loads every user into memory before matching ids. Ids without a match are dropped,
             // and the result follows collection order, not input order.
-            var users = GetCollectionQuery().ToList().Where(a => userids.Any(b => b == a.Id)).ToList();
-            return users.ToList();
+            return GetCollectionQuery().ToList().Where(a => userids.Any(b => b == a.Id)).ToList();
         }
 
 
@@ -160,14 +158,12 @@ namespace Common.CineData
         {
             // HasThisName runs in memory after all users are loaded. The term is lowercased first,
             // and a null term throws.
-            var users = GetCollectionQuery().ToList().Where(a => a.HasThisName(term.ToLower())).ToList();
-            return users.ToList();
+            return GetCollectionQuery().ToList().Where(a => a.HasThisName(term.ToLower())).ToList();
         }
 
         public UserConversations GetUserByUserId(string userid)
         {
-            var user = GetCollectionQuery().SingleOrDefault(a => a.Id == userid);
-            return user;
+            return GetCollectionQuery().SingleOrDefault(a => a.Id == userid);
         }
     }
 }

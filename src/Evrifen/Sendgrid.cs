@@ -87,10 +87,8 @@ namespace Evrifen
             };
 
             // The username is HTML-encoded because the same body is later sent as the HTML part.
-            var text = System.IO.File.ReadAllText(WelcomeTemplate)
+            msg.Body = System.IO.File.ReadAllText(WelcomeTemplate)
                 .Replace("{username}", WebUtility.HtmlEncode(username));
-
-            msg.Body = text;
             return msg;
         }
 

@@ -53,7 +53,7 @@ namespace Common.PageParser
 
             try
             {
-                var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(by));  
+                new WebDriverWait(driver, TimeSpan.FromSeconds(20)).Until(ExpectedConditions.ElementExists(by));  
             }
             catch (WebDriverTimeoutException ex)
             {

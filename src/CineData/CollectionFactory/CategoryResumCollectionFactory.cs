@@ -15,8 +15,7 @@ namespace Common.CineData.CollectionFactory
         /// </summary>
         public long GetCategoriesCount()
         {
-            var results = GetCollectionQuery().ToList();
-            return results.Count;
+            return GetCollectionQuery().ToList().Count;
         }
     }
 }

@@ -58,26 +58,22 @@ namespace Common.CineData.CollectionFactory
         /// </summary>
         public List<Actor> GetActors(string seriesName)
         {
-            var entity = GetSeriesByName(seriesName);
-            return entity?.Actors;
+            return GetSeriesByName(seriesName)?.Actors;
         }
 
         public List<Producer> GetProducers(string seriesName)
         {
-            var entity = GetSeriesByName(seriesName);
-            return entity?.Producers;
+            return GetSeriesByName(seriesName)?.Producers;
         }
 
         public List<Director> GetDirectors(string seriesName)
         {
-            var entity = GetSeriesByName(seriesName);
-            return entity?.Directors;
+            return GetSeriesByName(seriesName)?.Directors;
         }
 
         public List<Creator> GetCreators(string seriesName)
         {
-            var entity = GetSeriesByName(seriesName);
-            return entity?.Creators;
+            return GetSeriesByName(seriesName)?.Creators;
         }
 
         public List<Writer> GetWriters(string seriesName)
