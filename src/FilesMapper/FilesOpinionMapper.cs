@@ -22,9 +22,9 @@ namespace Common.FilesMapper
 
         private FilesOpinionMapper()
         {
-            ExcellentOpinionExpressions = GetOpinionExpressions("quality-movie-excellent.txt");
-            JustGoodOpinionExpressions = GetOpinionExpressions("quality-movie-just-good.txt");
-            BadOpinionExpressions = GetOpinionExpressions("quality-movie-bad.txt");
+            ExcellentOpinionExpressions = GetOpinionExpressions(FileMapperFileNames.MovieExcellent);
+            JustGoodOpinionExpressions = GetOpinionExpressions(FileMapperFileNames.MovieJustGood);
+            BadOpinionExpressions = GetOpinionExpressions(FileMapperFileNames.MovieBad);
         }
 
         /// <summary>
