@@ -36,11 +36,11 @@ namespace Common.CineData
         /// </summary>
         private MongoContext(string name)
         {
-            var mongoClient = new MongoDB.Driver.MongoClient(new MongoDB.Driver.MongoClientSettings()
+            var mongoClient = new MongoClient(new MongoClientSettings()
             {
                 Credentials = new[]
-                {MongoDB.Driver.MongoCredential.CreateCredential("cinebot", "<username>", "<password>")},
-                Server = new MongoDB.Driver.MongoServerAddress("localhost", 27017)
+                {MongoCredential.CreateCredential("cinebot", "<username>", "<password>")},
+                Server = new MongoServerAddress("localhost", 27017)
             });
             // The `as` cast leaves Db null if the driver returns another database type.
             Db = mongoClient.GetDatabase("cinebot") as MongoDatabaseBase;
